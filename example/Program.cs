@@ -69,7 +69,7 @@ public static class Program
                     GameObject shown = EngineHost.Find(words[1]);
                     report = shown == null
                         ? words[1] + " is not here\n"
-                        : $"{shown.name} at {shown.transform.position} active={shown.activeSelf} {shown.GetComponent<Animator>()}\n";
+                        : $"{shown.name} at {shown.transform.position} turned {shown.transform.eulerAngles} active={shown.activeSelf} {shown.GetComponent<Animator>()}\n";
                     break;
                 default:
                     report = "unknown command: " + words[0] + " (wait, key, click, scroll, look, show)\n";
