@@ -42,13 +42,14 @@ namespace UnityEngine
             scenes[buildIndex] = (name, build);
         }
 
-        /// <summary>A new run: no objects, no pending calls, and prefs read again from their file.</summary>
+        /// <summary>A new run: no scenes, objects or pending calls, and prefs read again from their file.</summary>
         public static void Reset()
         {
             foreach (GameObject o in objects.ToList())
             {
                 Remove(o);
             }
+            scenes.Clear();
             invokes.Clear();
             doomed.Clear();
             touching.Clear();
