@@ -25,6 +25,7 @@ public class MenuTests : GameTest
     {
         Play("wait 3.1", "click OnOptions");
         Assert.Equal(OPTIONS, State);
+        Assert.True(SoundManager.Instance.s1[0].isPlaying);
         Assert.Equal(new[] { true, false }, Shown(Gui.OptionsObj, Gui.MenuObj));
         Type("key Escape");
         Assert.Equal(new[] { false, true }, Shown(Gui.OptionsObj, Gui.MenuObj));
