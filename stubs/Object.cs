@@ -8,14 +8,9 @@ namespace UnityEngine
 {
     public class Object
     {
-        string objectName;
         internal bool destroyed;
 
-        public virtual string name
-        {
-            get { return objectName; }
-            set { objectName = value; }
-        }
+        public string name { get; set; }
 
         /// <summary>A copy of original, its children and its components' fields, at position.</summary>
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
@@ -147,17 +142,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-            set { gameObject.tag = value; }
-        }
-
-        public override string name
-        {
-            get { return gameObject.name; }
-            set { gameObject.name = value; }
-        }
+        public string tag { get { return gameObject.tag; } }
 
         public T GetComponent<T>()
         {
