@@ -50,7 +50,7 @@ public static class Scenes
         CanvasObjects.Clear();
         Canvas = Make("Canvas", null, 0, 0, 0);
         Canvas.AddComponent<DontDestroyOnLoadCanvas>();
-        Canvas.AddComponent<GameManager>();
+        SceneGameManager();
         GUIManager gui = Canvas.AddComponent<GUIManager>();
         zoommanager zoom = Canvas.AddComponent<zoommanager>();
         foreach (FieldInfo field in typeof(GUIManager).GetFields(BindingFlags.Instance | BindingFlags.Public))
@@ -96,13 +96,21 @@ public static class Scenes
         return item;
     }
 
+    /// <summary>Every scene has its own GameManager, a root object that the next load removes.</summary>
+    static void SceneGameManager()
+    {
+        Make("GameManager", null, 0, 0, 0).AddComponent<GameManager>();
+    }
+
     static void Menu()
     {
+        SceneGameManager();
         Make("MenuBackdrop", null, 0, 0, 0);
     }
 
     static void Hunt()
     {
+        SceneGameManager();
         GameObject player = Make("Player", null, 0, 1, 0, "Player");
         GunHanddle gun = player.AddComponent<GunHanddle>();
         Make("Camera", player, 0, 1, 0, "MainCamera").AddComponent<Camera>();

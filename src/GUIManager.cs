@@ -311,7 +311,7 @@ public class GUIManager : MonoBehaviour
         if (LevelManager.CurrentLevel >= 10)
         {
             LevelManager.CurrentLevel = 0;
-            SceneManager.LoadScene(2);
+            SceneManager.LoadScene(1);
             Loading.SetActive(false);
             GameManager.Instance.mainstate = GameManager.MainStates.MENU;
         }

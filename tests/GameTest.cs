@@ -1,6 +1,10 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using Xunit;
+
+// The engine stand-in is static: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// Each test is a new run of the example's own scenes, typed at as a player would, with no prefs.

@@ -15,8 +15,10 @@ public class MenuTests : GameTest
         Assert.Equal(START, State);
         Assert.False(Gui.MenuObj.activeSelf);
 
-        string screen = Type("wait 3");
-        Assert.Equal(MENU, State);
+        // The menu scene's own GameManager, made on the frame Escape ran, shows START for 3 s.
+        Type("wait 2.9");
+        Assert.Equal(START, State);
+        string screen = Type("wait 0.2");
         Assert.Contains("[Menu] MENU | shown: MenuObj mainMenuObject |", screen);
     }
 
@@ -166,16 +168,16 @@ public class MenuTests : GameTest
         Assert.Equal(3, LevelManager.CurrentLevel);
         Assert.True(Find("Level3").activeSelf);
 
-        // After the tenth level the next one wraps to the menu.
-        LevelManager.CurrentLevel = 10;
-        Type("click onNextLevel");
-        Assert.Equal(0, LevelManager.CurrentLevel);
-        Assert.Equal(new[] { true, false }, Shown(Gui.MenuObj, Gui.gameHUDObj));
-
-        Type("click BackTOMenu");
-        Assert.Equal("Menu", SceneManager.GetActiveScene().name);
-        Assert.Equal(MENU, State);
+        // Escape on the time-out's MISSIONFAILED quits to the menu scene: START, then the menu.
+        Type("wait 64", "key Escape", "wait 0.1");
+        Assert.Equal(START, State);
+        Assert.Contains("[Menu] MENU | shown: MenuObj mainMenuObject |", Type("wait 3"));
         Assert.Null(Find("Player"));
+
+        // After the tenth level the next one wraps to the menu scene.
+        Type("click OnLevelSelect 10", "click onNextLevel");
+        Assert.Equal(0, LevelManager.CurrentLevel);
+        Assert.Contains("[Menu] MENU | shown: MenuObj mainMenuObject |", Type("wait 3.1"));
     }
 
     [Fact]
@@ -200,7 +202,7 @@ public class MenuTests : GameTest
         Assert.NotNull(Find("MenuBackdrop"));
         Type("click OnLevelSelect 1");
         Assert.Null(Find("MenuBackdrop"));
-        Type("click BackTOMenu");
+        Type("click BackTOMenu", "wait 3.1");
         Assert.Null(Find("Player"));
         Assert.True(Scenes.Canvas != null);
         Assert.Same(gui, GUIManager.Instance);
