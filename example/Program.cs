@@ -12,7 +12,8 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
-    const float Frame = 1f / 30;
+    /// <summary>The length of one frame, in seconds.</summary>
+    public const float Frame = 1f / 30;
 
     public static void Main()
     {

@@ -44,9 +44,13 @@ public class GunHanddle : MonoBehaviour
             {
                 hit.collider.transform.parent.GetComponent<DeerAI>().BulletHitHead();
             }
-            else if (hit.collider.GetComponent<DeerAI>() != null)
+            else
             {
-                hit.collider.GetComponent<DeerAI>().BulletHit();
+                DeerAI deer = hit.collider.GetComponent<DeerAI>();
+                if (deer != null)
+                {
+                    deer.BulletHit();
+                }
             }
         }
     }

@@ -9,8 +9,6 @@ using static GameManager.MainStates;
 
 public class HuntTests : GameTest
 {
-    const float Frame = 1f / 30;
-
     static DeerAI Animal(string name)
     {
         return Find(name).GetComponent<DeerAI>();
@@ -24,7 +22,7 @@ public class HuntTests : GameTest
         for (int i = 0; i < seconds * 30; i++)
         {
             Vector3 before = mover.position;
-            EngineHost.Step(Frame);
+            EngineHost.Step(Program.Frame);
             foreach (char letter in letters.Where(l => Math.Abs(mover.position.x - point(l).x) <= 1 && Math.Abs(mover.position.z - point(l).z) <= 1))
             {
                 current = letter;
@@ -222,10 +220,10 @@ public class HuntTests : GameTest
         for (int i = 1; i <= seconds * 30; i++)
         {
             int before = count();
-            EngineHost.Step(Frame);
+            EngineHost.Step(Program.Frame);
             if (count() > before)
             {
-                times.Add(i * Frame);
+                times.Add(i * Program.Frame);
                 onSpawn?.Invoke(count());
             }
         }
@@ -274,7 +272,7 @@ public class HuntTests : GameTest
         for (int i = 0; i < 4 * 30; i++)
         {
             float turn = rotor.localEulerAngles.y;
-            EngineHost.Step(Frame);
+            EngineHost.Step(Program.Frame);
             Assert.Equal(5, (rotor.localEulerAngles.y - turn + 360) % 360, 2);
             int state = shooter.GetInteger("EnemState");
             if (states.Count == 0 || states.Last() != state)
