@@ -136,7 +136,8 @@ public class DeerAI : MonoBehaviour {
             }
 
             // gameOverBool arms this time-out once per level; clearing it keeps it from firing
-            // every frame. missionComplete blocks it once the last target has died.
+            // every frame. DeerDead clears it when the last target dies; missionComplete blocks it
+            // once the level is complete.
             if(gameTimer <= 0 && GUIManager.Instance.gameOverBool == true && missionComplete == false)
             {
                 GUIManager.Instance.gameOverBool = false;
@@ -425,8 +426,9 @@ public class DeerAI : MonoBehaviour {
             }
                
             // The walk loop is a, b, c, d and back to a, with a pause on arriving at pointa and at
-            // pointc.
-            if (transform.position.x <= pointa.transform.position.x + 1)
+            // pointc. Only while heading there: the first steps on, still within 1 unit, would
+            // pause again.
+            if (pA && transform.position.x <= pointa.transform.position.x + 1)
             {
                 if (transform.position.x >= pointa.transform.position.x - 1)
                 {
@@ -482,7 +484,7 @@ public class DeerAI : MonoBehaviour {
                 }
             }
 
-            if (transform.position.x <= pointc.transform.position.x + 1)
+            if (pC && transform.position.x <= pointc.transform.position.x + 1)
             {
                 if (transform.position.x >= pointc.transform.position.x - 1)
                 {
@@ -651,6 +653,11 @@ public class DeerAI : MonoBehaviour {
 
     public void BulletHit()
     {
+        // A dead animal takes no more hits.
+        if (deadDeer)
+        {
+            return;
+        }
         // The tag picks the reaction. "WildDeer" flees along pE and plays a hit sound.
         // "WildDeerAttack" sets attack and pK, so it heads only for pointk and plays no hit sound.
         // Other tags take no damage. At 100 health, two body hits kill.
@@ -694,6 +701,10 @@ public class DeerAI : MonoBehaviour {
 
     public void BulletHitHead()
     {
+        if (deadDeer)
+        {
+            return;
+        }
         Debug.Log("Bullet Hit Head");
         // This takes 100 with no tag check, so a full-health animal dies in one head shot. The hit
         // sound plays only on a kill, and a survivor does not flee.
@@ -736,6 +747,8 @@ public class DeerAI : MonoBehaviour {
         {
             
             deadDeer = true;
+            // A walk restart still pending from a waypoint pause would set the walk animation.
+            CancelInvoke("walkingtrue");
             Debug.Log("Deer Dead Call");
             pE = false;
             iswalking = false;
@@ -755,7 +768,9 @@ public class DeerAI : MonoBehaviour {
             // levelComplete runs at 3 s, before the object is destroyed at 5 s. Invoke calls still
             // pending on a destroyed object never run, so this order is required.
             if(Targets.Instance.Target <= 0)
-            {                
+            {
+                // Disarms the time-out now, for every animal, not only when levelComplete runs.
+                GUIManager.Instance.gameOverBool = false;
                 Invoke("levelComplete", 3);
             }
 
@@ -810,52 +825,52 @@ public class DeerAI : MonoBehaviour {
         
     
 
-        // Each active level writes the next level's number to LockLevel. If more than one is
-        // active, the last match wins.
+        // Each active level raises LockLevel to the next level's number, so a replay of an earlier
+        // level keeps the higher number saved. If more than one is active, the highest wins.
         if (levelSelector.Instance.LevelActive1.activeSelf)
         {
-            PlayerPrefs.SetInt("LockLevel", 2);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(2, PlayerPrefs.GetInt("LockLevel", 1)));
             GUIManager.Instance.unLock2.SetActive(false);
         }
         if (levelSelector.Instance.LevelActive2.activeSelf)
         {
-            PlayerPrefs.SetInt("LockLevel", 3);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(3, PlayerPrefs.GetInt("LockLevel", 1)));
             GUIManager.Instance.unLock3.SetActive(false);
         }
         if (levelSelector.Instance.LevelActive3.activeSelf)
         {
-            PlayerPrefs.SetInt("LockLevel", 4);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(4, PlayerPrefs.GetInt("LockLevel", 1)));
             GUIManager.Instance.unLock4.SetActive(false);
         }
         if (levelSelector.Instance.LevelActive4.activeSelf)
         {
-            PlayerPrefs.SetInt("LockLevel", 5);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(5, PlayerPrefs.GetInt("LockLevel", 1)));
             GUIManager.Instance.unLock5.SetActive(false);
         }
         if (levelSelector.Instance.LevelActive5.activeSelf)
         {
-            PlayerPrefs.SetInt("LockLevel", 6);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(6, PlayerPrefs.GetInt("LockLevel", 1)));
             GUIManager.Instance.unLock6.SetActive(false);
         }
         if (levelSelector.Instance.LevelActive6.activeSelf)
         {
-            PlayerPrefs.SetInt("LockLevel", 7);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(7, PlayerPrefs.GetInt("LockLevel", 1)));
             GUIManager.Instance.unLock7.SetActive(false);
         }
         if (levelSelector.Instance.LevelActive7.activeSelf)
         {
-            PlayerPrefs.SetInt("LockLevel", 8);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(8, PlayerPrefs.GetInt("LockLevel", 1)));
             GUIManager.Instance.unLock8.SetActive(false);
         }
         if (levelSelector.Instance.LevelActive8.activeSelf)
         {
-            PlayerPrefs.SetInt("LockLevel", 9);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(9, PlayerPrefs.GetInt("LockLevel", 1)));
             GUIManager.Instance.unLock9.SetActive(false);
 
         }
         if (levelSelector.Instance.LevelActive9.activeSelf)
         {
-            PlayerPrefs.SetInt("LockLevel", 10);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(10, PlayerPrefs.GetInt("LockLevel", 1)));
             GUIManager.Instance.unLock10.SetActive(false);
         }
 

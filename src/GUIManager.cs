@@ -317,7 +317,7 @@ public class GUIManager : MonoBehaviour
         }
         else
         {
-            Debug.Log("Mission" + SceneManager.GetActiveScene().buildIndex + 1);
+            Debug.Log("Mission" + (SceneManager.GetActiveScene().buildIndex + 1));
             LevelManager.CurrentLevel++;
             SceneManager.LoadScene(2);
             GameManager.Instance.mainstate = GameManager.MainStates.GAME;

@@ -81,7 +81,7 @@ public class ZombiesGenerator : MonoBehaviour
                         Debug.Log("Point Indicated");
                         pointindicator[i] = true;
                         enemygeneratedforpoint = i;
-                        Instantiate(shooter, transform.position, new Quaternion(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0));
+                        Instantiate(shooter, transform.position, transform.rotation);
                         counter = counter + 1;
                         // At most one spawn per timer expiry.
                         break;

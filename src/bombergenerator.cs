@@ -24,7 +24,7 @@ public class bombergenerator : MonoBehaviour {
             // The timer is reset before spawning. Any overshoot below zero is discarded, so the
             // interval drifts slightly longer than Timestep.
             timer = Timestep;
-            Instantiate(bomber, transform.position, new Quaternion(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0));
+            Instantiate(bomber, transform.position, transform.rotation);
         }
         else
         {

@@ -212,7 +212,7 @@ public class newHeliMovement : MonoBehaviour
                 }
             }
         }
-        if (transform.position.x <= pointd.transform.position.x + 1)
+        if (pD && transform.position.x <= pointd.transform.position.x + 1)
         {
             if (transform.position.x >= pointd.transform.position.x - 1)
             {
@@ -229,8 +229,9 @@ public class newHeliMovement : MonoBehaviour
                         pF = false;
                         pG = false;
                         pH = false;
-                        // Reaching D starts a hover of timestep seconds before the helicopter
-                        // heads to E.
+                        // Reaching D while heading there starts a hover of timestep seconds
+                        // before the helicopter heads to E; its first steps to E, still within 1
+                        // unit of D, do not start it again.
                         Timer = timestep;
                     }
                 }
@@ -257,7 +258,7 @@ public class newHeliMovement : MonoBehaviour
                 }
             }
         }
-        if (transform.position.x <= pointf.transform.position.x + 1)
+        if (pF && transform.position.x <= pointf.transform.position.x + 1)
         {
             if (transform.position.x >= pointf.transform.position.x - 1)
             {
@@ -274,9 +275,9 @@ public class newHeliMovement : MonoBehaviour
                         pF = false;
                         pG = true;
                         pH = false;
-                        // Reaching F starts a hover before the helicopter heads to G. During both
-                        // hovers the target flag (E or G) is already set, so ZombiesGenerator
-                        // treats the helicopter as heading there.
+                        // Reaching F while heading there starts a hover before the helicopter
+                        // heads to G. During both hovers the target flag (E or G) is already set,
+                        // so ZombiesGenerator treats the helicopter as heading there.
                         Timer = timestep;
                     }
                 }

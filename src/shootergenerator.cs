@@ -70,7 +70,7 @@ public class shootergenerator : MonoBehaviour
                 {
                     pointindicator[i] = true;
                     enemygeneratedforpoint = i;
-                    Instantiate(shooter, transform.position, new Quaternion(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0));
+                    Instantiate(shooter, transform.position, transform.rotation);
                     counter = counter + 1;
                     break;
 

@@ -112,6 +112,11 @@ namespace UnityEngine
             invokes.Add((target, method, time + seconds));
         }
 
+        internal static void Unschedule(MonoBehaviour target, string method)
+        {
+            invokes.RemoveAll(call => call.target == target && call.method == method);
+        }
+
         static void RunInvokes()
         {
             while (true)

@@ -5,6 +5,14 @@ using System;
 
 namespace UnityEngine
 {
+    public static class Mathf
+    {
+        public static int Max(int a, int b)
+        {
+            return Math.Max(a, b);
+        }
+    }
+
     public struct Vector2
     {
         public float x;

@@ -166,6 +166,12 @@ namespace UnityEngine
             EngineHost.Schedule(this, methodName, time);
         }
 
+        /// <summary>Drops this behaviour's pending Invoke calls of the method.</summary>
+        public void CancelInvoke(string methodName)
+        {
+            EngineHost.Unschedule(this, methodName);
+        }
+
         /// <summary>Calls a message such as Update by reflection; an exception is logged, as Unity's console does.</summary>
         internal bool Send(string message, params object[] args)
         {

@@ -65,8 +65,12 @@ public class HuntTests : GameTest
         Assert.Equal("1", Gui.Targettxt.text);
         Assert.True(deer.blood.activeSelf);
 
-        // Shots at the dead deer count it only once.
+        // Shots at the dead deer, body or head, count it only once and leave it dead.
         ShootAt("Deer", 1);
+        Assert.Equal(4, AnimalState("Deer"));
+        ShootAt("Deer", 2.5f);
+        Assert.Equal(4, AnimalState("Deer"));
+        Assert.False(Gui.headShot.activeSelf);
         Assert.Equal("1", Gui.Targettxt.text);
         Type("wait 5");
         Assert.Null(Find("Deer"));
@@ -76,6 +80,7 @@ public class HuntTests : GameTest
     public void HeadShotKillsAtOnceAndShowsTheBannerForTwoSeconds()
     {
         StartLevel(1);
+        Type("wait 1");
         ShootAt("Deer", 2.5f);
         Assert.True(Animal("Deer").deadDeer);
         Assert.True(Gui.headShot.activeSelf);
@@ -83,6 +88,9 @@ public class HuntTests : GameTest
         Assert.True(Gui.headShot.activeSelf);
         Type("wait 0.2");
         Assert.False(Gui.headShot.activeSelf);
+        // Killed during its pause at a, it does not take up its walk when the pause ends.
+        Type("wait 2.6");
+        Assert.Equal(4, AnimalState("Deer"));
     }
 
     [Fact]
@@ -140,11 +148,21 @@ public class HuntTests : GameTest
         StartLevel(1);
         DeerAI deer = Animal("Deer");
         var still = new Dictionary<char, int>();
-        string route = Route(deer.transform, l => ((GameObject)typeof(DeerAI).GetField("point" + l).GetValue(deer)).transform.position, "abcd", 12.6f, still);
-        Assert.Equal("abcda", route);
+        Func<char, Vector3> point = l => ((GameObject)typeof(DeerAI).GetField("point" + l).GetValue(deer)).transform.position;
+        Assert.Equal("abcda", Route(deer.transform, point, "abcd", 12.6f, still));
         Assert.InRange(still['a'], 140, 160);
         Assert.InRange(still['c'], 140, 160);
         Assert.False(still.ContainsKey('b') || still.ContainsKey('d'));
+
+        // A slow walker, still within 1 unit of a or c after its first steps on, pauses there once.
+        EngineHost.Reset();
+        StartLevel(1);
+        deer = Animal("Deer");
+        deer.speed = 10;
+        still.Clear();
+        Assert.Equal("abcd", Route(deer.transform, point, "abcd", 18.5f, still));
+        Assert.InRange(still['a'], 140, 160);
+        Assert.InRange(still['c'], 140, 160);
     }
 
     [Fact]
@@ -183,6 +201,15 @@ public class HuntTests : GameTest
         Play("wait 3.1", "click OnGameLevels");
         Assert.Equal(2, PlayerPrefs.GetInt("LockLevel", 1));
         Assert.Equal(new[] { false, true }, Shown(Gui.unLock2, Gui.unLock3));
+
+        // A replay of the first level keeps a later unlock.
+        PlayerPrefs.SetInt("LockLevel", 5);
+        Type("click OnLevelSelect 1", "wait 1");
+        ShootAt("Deer", 2.5f);
+        ShootAt("Attacker", 2.5f);
+        Type("wait 3.1");
+        Assert.Equal(MISSIONCOMPLETE, State);
+        Assert.Equal(5, PlayerPrefs.GetInt("LockLevel", 1));
     }
 
     [Fact]
@@ -199,6 +226,16 @@ public class HuntTests : GameTest
         Type("wait 0.2");
         Assert.Equal(MISSIONFAILED, State);
         Assert.Equal(new[] { true, false }, Shown(Gui.missionFailedObject, Gui.gameHUDObj));
+
+        // The last target killed a second before the time-out completes the level, and no time-out follows.
+        EngineHost.Reset();
+        StartLevel(1);
+        Type("wait 1");
+        ShootAt("Deer", 2.5f);
+        Type("wait 58");
+        ShootAt("Attacker", 2.5f);
+        Type("wait 5");
+        Assert.Equal(MISSIONCOMPLETE, State);
     }
 
     [Fact]
@@ -207,11 +244,21 @@ public class HuntTests : GameTest
         StartLevel(1);
         newHeliMovement heli = newHeliMovement.Instance;
         var still = new Dictionary<char, int>();
-        string route = Route(heli.transform, l => ((GameObject)typeof(newHeliMovement).GetField("point" + char.ToLower(l)).GetValue(heli)).transform.position, "ABCDEFGH", 12, still);
-        Assert.Equal("ABCDEFGHA", route);
+        Func<char, Vector3> point = l => ((GameObject)typeof(newHeliMovement).GetField("point" + char.ToLower(l)).GetValue(heli)).transform.position;
+        Assert.Equal("ABCDEFGHA", Route(heli.transform, point, "ABCDEFGH", 12, still));
         Assert.InRange(still['D'], 85, 95);
         Assert.InRange(still['F'], 85, 95);
         Assert.Equal(new[] { 'D', 'F' }, still.Keys.OrderBy(k => k));
+
+        // A slow helicopter, still within 1 unit of D or F after its first steps on, hovers there once.
+        EngineHost.Reset();
+        StartLevel(1);
+        heli = newHeliMovement.Instance;
+        heli.speed = 15;
+        still.Clear();
+        Assert.Equal("HABCDEFG", Route(heli.transform, point, "ABCDEFGH", 25, still));
+        Assert.InRange(still['D'], 85, 95);
+        Assert.InRange(still['F'], 85, 95);
     }
 
     static float[] SpawnTimes(Func<int> count, float seconds, Action<int> onSpawn = null)
@@ -254,11 +301,17 @@ public class HuntTests : GameTest
     public void ShootersDoubleTheirPauseAfterABatchAndBombersNeverStop()
     {
         StartLevel(1);
+        // Turned spawners, the zombies' one too, spawn copies that face their way.
+        foreach (string spawner in new[] { "ZombiesGenerator", "shootergenerator", "bombergenerator" })
+        {
+            Find(spawner).transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
+        }
         shootergenerator shooters = shootergenerator.shooterInstance;
         float[] times = SpawnTimes(() => shooters.pointindicator.Count(taken => taken), 30);
         Assert.Equal(new[] { 2, 2, 2, 2, 2, 4, 2 }, Gaps(times));
         Assert.Equal(16, EngineHost.Objects.Count(o => o.name == "shooter(Clone)"));
         Assert.InRange(EngineHost.Objects.Count(o => o.name == "bomber(Clone)"), 14, 15);
+        Assert.All(EngineHost.Objects.Where(o => o.name.EndsWith("(Clone)")), o => Assert.Equal(90, o.transform.eulerAngles.y, 1));
     }
 
     [Fact]
