@@ -75,9 +75,9 @@ public class newHeliMovement : MonoBehaviour
         {
             Vector3 target = pointa.transform.position;
             Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
-            // The rotation eases toward the target at a rate of 2 per second rather than snapping,
-            // so heading lags behind the movement.
-            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
+            // The rotation eases toward the target at a rate of smooth per second rather than
+            // snapping, so heading lags behind the movement.
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
             // MoveTowards never overshoots, so the helicopter ends exactly on the waypoint once it
             // is close enough.
             transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
@@ -87,7 +87,7 @@ public class newHeliMovement : MonoBehaviour
         {
             Vector3 target = pointb.transform.position;
             Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
             transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
 
         }
@@ -95,7 +95,7 @@ public class newHeliMovement : MonoBehaviour
         {
             Vector3 target = pointc.transform.position;
             Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
             transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
 
@@ -104,7 +104,7 @@ public class newHeliMovement : MonoBehaviour
         {
             Vector3 target = pointd.transform.position;
             Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
             transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
 
@@ -113,7 +113,7 @@ public class newHeliMovement : MonoBehaviour
         {
             Vector3 target = pointe.transform.position;
             Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
             transform.position = Vector3.MoveTowards(transform.position, pointe.transform.position, Time.deltaTime * speed);
 
@@ -122,7 +122,7 @@ public class newHeliMovement : MonoBehaviour
         {
             Vector3 target = pointf.transform.position;
             Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
             transform.position = Vector3.MoveTowards(transform.position, pointf.transform.position, Time.deltaTime * speed);
 
         }
@@ -130,7 +130,7 @@ public class newHeliMovement : MonoBehaviour
         {
             Vector3 target = pointg.transform.position;
             Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
             transform.position = Vector3.MoveTowards(transform.position, pointg.transform.position, Time.deltaTime * speed);
 
         }
@@ -138,7 +138,7 @@ public class newHeliMovement : MonoBehaviour
         {
             Vector3 target = pointh.transform.position;
             Quaternion rotation = Quaternion.LookRotation(target - transform.position, Vector3.up);
-            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 2f);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * smooth);
 
             transform.position = Vector3.MoveTowards(transform.position, pointh.transform.position, Time.deltaTime * speed);
 
