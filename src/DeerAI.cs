@@ -65,7 +65,7 @@ public class DeerAI : MonoBehaviour {
 
     Vector3 moveDirection = Vector3.zero;
 
-    Vector3 targetDir;
+    Vector3 targetPosition;
 
     public bool notMove;
 
@@ -118,13 +118,13 @@ public class DeerAI : MonoBehaviour {
         if (GameManager.Instance.mainstate == GameManager.MainStates.GAME) {
             // The shown number is taken before this frame's decrement and clamped at zero. So 59.7
             // s shows 59, and a negative remainder shows 0.
-            int digit = (int)gameTimer;
-            if(digit <= 0)
+            int shownSeconds = (int)gameTimer;
+            if(shownSeconds <= 0)
             {
-                digit = 0;
+                shownSeconds = 0;
             }
             gameTimer -= Time.deltaTime;
-            GUIManager.Instance.gameTimerTxt.text = digit.ToString();
+            GUIManager.Instance.gameTimerTxt.text = shownSeconds.ToString();
             Timer -= Time.deltaTime;
             
             // While a waypoint pause counts down, the rest of Update is skipped. Fleeing movement
@@ -156,51 +156,51 @@ public class DeerAI : MonoBehaviour {
             if (pE && !attack)
             {
 
-                targetDir = pointe.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointe.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointe.transform.position, Time.deltaTime * speed);
 
             }
             if (pF && !attack)
             {
-                targetDir = pointf.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointf.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointf.transform.position, Time.deltaTime * speed);
             }
             if (pG && !attack)
             {
-                targetDir = pointg.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointg.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointg.transform.position, Time.deltaTime * speed);
             }
             if (pH && !attack)
             {
-                targetDir = pointh.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointh.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointh.transform.position, Time.deltaTime * speed);
             }
             if (pI && !attack)
             {
-                targetDir = pointi.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointi.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointi.transform.position, Time.deltaTime * speed);
             }
             if (pJ && !attack)
             {
-                targetDir = pointj.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointj.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointj.transform.position, Time.deltaTime * speed);
             }
             if (pK && attack)
             {
-                targetDir = pointk.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointk.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointk.transform.position, Time.deltaTime * speed);
             }
@@ -400,27 +400,27 @@ public class DeerAI : MonoBehaviour {
             if (pA)
             {
 
-                targetDir = pointa.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointa.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
 
             } else if (pB)
             {
-                targetDir = pointb.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointb.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
             } else if (pC)
             {
-                targetDir = pointc.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointc.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
             } else if (pD)
             {
-                targetDir = pointd.transform.position;
-                var newRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+                targetPosition = pointd.transform.position;
+                var newRotation = Quaternion.LookRotation(targetPosition - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, newRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
             }
