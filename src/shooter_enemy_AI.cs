@@ -8,7 +8,7 @@ public class shooter_enemy_AI : MonoBehaviour
     private Animator anim;
     public float Timestep;
     public float timer;
-    int i = 0;
+    int nextState = 0;
 
     // Use this for initialization
     void Start()
@@ -25,12 +25,12 @@ public class shooter_enemy_AI : MonoBehaviour
         if (timer < 0)
         {
             timer = Timestep;
-            anim.SetInteger("EnemState", i);
-            i = i + 1;
+            anim.SetInteger("EnemState", nextState);
+            nextState = nextState + 1;
             // Wraps after 5, so the values sent are 0, 1, 2, 3, 4, 5, 0, and so on.
-            if (i == 6)
+            if (nextState == 6)
             {
-                i = 0;
+                nextState = 0;
             }
 
         }
